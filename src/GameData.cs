@@ -441,6 +441,8 @@ public class GameData : MonoBehaviour
 		EncryptedPlayerPrefs.SetInt("Set_RewardPoint",Set_RewardPoint);
 		
 		EncryptedPlayerPrefs.SetInt("Set_GlobalSpeed" ,Set_GlobalSpeed);
+		EncryptedPlayerPrefs.SetInt("Set_Speed1",Set_Speed1);
+		EncryptedPlayerPrefs.SetInt("Set_Speed2",Set_Speed2);
 		EncryptedPlayerPrefs.SetInt("Set_InGameCubeFrequency",Set_InGameCubeFrequency);
 		EncryptedPlayerPrefs.SetInt("Set_PurchaseFactor" ,Set_PurchaseFactor);
 		

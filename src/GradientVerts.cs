@@ -76,6 +76,15 @@ public class GradientVerts : MonoBehaviour
         msh = GetComponent<MeshFilter>().mesh;
     }
 
+    void Update()
+    {
+        // GameLogic's quality setting turns isApply on for the levels that show the gradient.
+        if (isApply)
+        {
+            DoApply();
+        }
+    }
+
     /// <summary>
     /// Writes the fixed indices 4 to 23, so the mesh needs at least 24 vertices in this face order.
     /// Indices 0 to 3 keep the default Color, with every channel zero.
