@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public string name { get; set; }
         internal bool destroyed;
 
         public static bool operator ==(Object a, Object b)
