@@ -328,18 +328,18 @@ public class GameTests
     public void TestQualitySetAppliesLevelMaterialsParticlesAndCamera()
     {
         Boot();
-        GameData.CustomQualityLevel = 0;
-        GameLogic._instance.ApplyTestQualitySet();
-        Assert.Equal(0, QualitySettings.GetQualityLevel());
-        Assert.True(UI.optimization.AA_CoverObject.activeSelf && !UI._3d.BGParticle_.activeSelf);
-        Assert.Same(UI.optimization.BoardMat_Alpha.mainTexture, UI.optimization.BoardMat.mainTexture);
-
         GameData.CustomQualityLevel = 30;
         GameLogic._instance.ApplyTestQualitySet();
         Assert.Equal(2, QualitySettings.GetQualityLevel());
         Assert.True(!UI.optimization.AA_CoverObject.activeSelf && UI._3d.BGParticle_.activeSelf && !UI._3d.TSDiableRending.activeSelf);
         Assert.Same(UI.optimization.BoardMat_Temp.mainTexture, UI.optimization.BoardMat.mainTexture);
         Assert.Same(UI.optimization.AscendingHighQuality_Alpha.mainTexture, UI.optimization.AscendingHighQuality.mainTexture);
+
+        GameData.CustomQualityLevel = 0;
+        GameLogic._instance.ApplyTestQualitySet();
+        Assert.Equal(0, QualitySettings.GetQualityLevel());
+        Assert.True(UI.optimization.AA_CoverObject.activeSelf && !UI._3d.BGParticle_.activeSelf);
+        Assert.Same(UI.optimization.BoardMat_Alpha.mainTexture, UI.optimization.BoardMat.mainTexture);
         Assert.Equal(32767, UI.gameplay.Maincam.cullingMask);
     }
 
