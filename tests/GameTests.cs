@@ -39,16 +39,11 @@ public class GameTests
 
     static void Tap(string method) { GameObject.Find("GameLogic").SendMessage(method); }
 
-    static string SettingsFile(string text)
+    static void LoadSettings(string text)
     {
         string path = Path.GetTempFileName();
         File.WriteAllText(path, text);
-        return "file://" + path;
-    }
-
-    static void LoadSettings(string text)
-    {
-        Custom_ID.SettingPath_Android = SettingsFile(text);
+        Custom_ID.SettingPath_Android = "file://" + path;
         GameObject.Find("GameData").GetComponent<GameData>().StartCoroutine("LoadSetting");
         Scene.Run(0.1f);
     }
