@@ -77,7 +77,7 @@ namespace UnityEngine
     {
         static Dictionary<string, string> values;
 
-        static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); } }
+        static readonly string FilePath = Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
 
         static Dictionary<string, string> Values
         {
