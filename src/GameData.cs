@@ -184,7 +184,7 @@ public class GameData : MonoBehaviour
 		
 		path = Path.Combine(Application.persistentDataPath, "Settings.txt");
 		File.WriteAllBytes(path, www.bytes);
-		StreamReader reader = new StreamReader(path);
+		using (StreamReader reader = new StreamReader(path))
 		while(!reader.EndOfStream)
 		{
 			string buffer = reader.ReadLine();

@@ -244,6 +244,8 @@ public class GameLogic : MonoBehaviour
         {
             Camera _cam = NGUI_Manager._instance.gameplay.Maincam;
             SSsettings ls = _cam.GetComponent<SSsettings>();
+            // Layers 0–14 (32767 = 2^15 − 1); off the test path, level 0 below narrows it to 30 and 31.
+            _cam.cullingMask = 32767;
             if (isTestQuality == false)
             {
                 if (QualitySettings.GetQualityLevel() == 0)
@@ -319,10 +321,6 @@ public class GameLogic : MonoBehaviour
                     }
                 }       
         }
-
-            // Set after every branch, including the test path, so the camera renders layers 0–14
-            // (32767 = 2^15 − 1) at every level.
-            _cam.cullingMask = 32767;
         }
     }
 

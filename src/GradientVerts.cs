@@ -86,8 +86,7 @@ public class GradientVerts : MonoBehaviour
     }
 
     /// <summary>
-    /// Writes the fixed indices 4 to 23, so the mesh needs at least 24 vertices in this face order.
-    /// Indices 0 to 3 keep the default Color, with every channel zero.
+    /// Writes the fixed indices 0 to 23, so the mesh needs at least 24 vertices in this face order.
     /// </summary>
     public void DoApply()
     {
@@ -117,6 +116,11 @@ public class GradientVerts : MonoBehaviour
         newColor[7] = front.downLeft;
         newColor[10] = front.uppearRight;
         newColor[11] = front.uppearLeft;
+
+        newColor[0] = back.downRight;
+        newColor[1] = back.downLeft;
+        newColor[2] = back.uppearRight;
+        newColor[3] = back.uppearLeft;
         msh.colors = newColor;
     }
 }

@@ -122,10 +122,10 @@ public class Gradient_UI_Texture : UITexture
         Fill(verts, uvs, cols, rect, inner);
         // Four entries come off the end after Fill. This leaves one colour per vertex only when
         // Fill adds four vertices and four colours.
-        cols.Remove(cols[cols.size - 1]);
-        cols.Remove(cols[cols.size - 1]);
-        cols.Remove(cols[cols.size - 1]);
-        cols.Remove(cols[cols.size - 1]);
+        cols.RemoveAt(cols.size - 1);
+        cols.RemoveAt(cols.size - 1);
+        cols.RemoveAt(cols.size - 1);
+        cols.RemoveAt(cols.size - 1);
 
 
         if (onPostFill != null)

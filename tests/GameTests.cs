@@ -354,6 +354,7 @@ public class GameTests
         UI.optimization.GraphicsQualityButton.SetActive(true);
         Assert.Equal(1, Level(800, 480, 3, 1000));
         Assert.True(UI.optimization.GraphicsQualityButton.activeSelf);
+        Assert.Equal(32767, UI.gameplay.Maincam.cullingMask);
         Assert.Equal(2, Level(720, 1280, 3, 1000));
         Assert.Equal(3, Level(1080, 1920, 3, 1000));
         Assert.False(UI.optimization.GraphicsQualityButton.activeSelf);
@@ -362,6 +363,7 @@ public class GameTests
         Assert.Equal(3, Level(1440, 2560, 4, 1500));
         Assert.Equal(4, Level(1440, 2560, 4, 1499));
         Assert.Equal(0, Level(1080, 1920, 2, 4096));
+        Assert.Equal((1 << 30) | (1 << 31), UI.gameplay.Maincam.cullingMask);
         Assert.Equal(0, Level(1080, 1920, 8, 800));
         Assert.Equal(0, Level(1440, 2560, 4, 1500, setting: 0));
     }
@@ -422,8 +424,7 @@ public class GameTests
 
         Color[] colors = UI._3d.Platform_.GetComponent<MeshFilter>().mesh.colors;
         Assert.Equal(Color.black, colors[4]);
-        Assert.All(colors.Skip(5), c => Assert.Equal(Color.white, c));
-        Assert.Equal(new Color(0, 0, 0, 0), colors[0]);
+        Assert.All(colors.Where((c, i) => i != 4), c => Assert.Equal(Color.white, c));
     }
 
     [Fact]
@@ -440,6 +441,11 @@ public class GameTests
         Assert.Equal(4, texture.verts.size);
         Color32 upper = new Color32(9, 167, 220, 255), bottom = new Color32(21, 200, 180, 255);
         Assert.Equal(new[] { upper, upper, bottom, bottom }, texture.cols.buffer.Take(texture.cols.size));
+
+        // No preset: white above, black below, though the widget's own white is also in the list.
+        texture.color = Color.white;
+        Scene.Run(0.02f);
+        Assert.Equal(new Color32[] { Color.white, Color.white, Color.black, Color.black }, texture.cols.buffer.Take(texture.cols.size));
     }
 
     [Fact]

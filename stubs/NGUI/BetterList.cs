@@ -1,6 +1,5 @@
 // Stand-in for the NGUI UI kit's BetterList: a growing array whose first `size` items are in use.
 using System;
-using System.Collections.Generic;
 
 public class BetterList<T>
 {
@@ -19,14 +18,11 @@ public class BetterList<T>
         buffer[size++] = item;
     }
 
-    /// <summary>Removes the first item equal to the given one.</summary>
-    public bool Remove(T item)
+    /// <summary>Removes the item at the index; the items after it move down.</summary>
+    public void RemoveAt(int index)
     {
-        int i = Array.FindIndex(buffer, 0, size, b => EqualityComparer<T>.Default.Equals(b, item));
-        if (i < 0) return false;
-        Array.Copy(buffer, i + 1, buffer, i, --size - i);
+        Array.Copy(buffer, index + 1, buffer, index, --size - index);
         buffer[size] = default(T);
-        return true;
     }
 
     public void Clear() { size = 0; }
