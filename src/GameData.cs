@@ -142,29 +142,29 @@ public class GameData : MonoBehaviour
 		// Channels are written as 0–255 and divided by 255 to give Unity's 0–1 range; for example,
 		// 14/255 ≈ 0.055. shapeColors, BGColors and CloudColors each hold 4 entries.
 		shapeColors = new UnityEngine.Color[4];
-		shapeColors[0] = new UnityEngine.Color((float)((float)(14) / (float)(255)),(float)((float)(185) / (float)(255)),(float)((float)(255) / (float)(255)));
-		shapeColors[1] = new UnityEngine.Color((float)((float)(255) / (float)(255)),(float)((float)(87) / (float)(255)),(float)((float)(182) / (float)(255)));
-		shapeColors[2] = new UnityEngine.Color((float)((float)(78) / (float)(255)),(float)((float)(229) / (float)(255)),(float)((float)(236) / (float)(255)));
-		shapeColors[3] = new UnityEngine.Color((float)((float)(238) / (float)(255)),(float)((float)(228) / (float)(255)),(float)((float)(94) / (float)(255)));
+		shapeColors[0] = new UnityEngine.Color(14 / 255f, 185 / 255f, 255 / 255f);
+		shapeColors[1] = new UnityEngine.Color(255 / 255f, 87 / 255f, 182 / 255f);
+		shapeColors[2] = new UnityEngine.Color(78 / 255f, 229 / 255f, 236 / 255f);
+		shapeColors[3] = new UnityEngine.Color(238 / 255f, 228 / 255f, 94 / 255f);
 		
 		// Color32 takes bytes directly, so no division is needed here.
 		BGColors = new UnityEngine.Color32[4];
-		BGColors[0] = new UnityEngine.Color32((byte)( 56), (byte)(131), (byte)(255),(byte)(255));
-		BGColors[1] = new UnityEngine.Color32((byte)(246), (byte)( 72), (byte)(147),(byte)(255));
-		BGColors[2] = new UnityEngine.Color32((byte)(160), (byte)( 95), (byte)(255),(byte)(255));
-		BGColors[3] = new UnityEngine.Color32((byte)(  0), (byte)(217), (byte)(219),(byte)(255));
+		BGColors[0] = new UnityEngine.Color32(56, 131, 255, 255);
+		BGColors[1] = new UnityEngine.Color32(246, 72, 147, 255);
+		BGColors[2] = new UnityEngine.Color32(160, 95, 255, 255);
+		BGColors[3] = new UnityEngine.Color32(0, 217, 219, 255);
 		
 		CloudColors = new UnityEngine.Color[4];
-		CloudColors[0] = new UnityEngine.Color((float)((float)(60) / (float)(255)),(float)((float)(171) / (float)(255)),(float)((float)(252) / (float)(255)),(float)((float)(255) / (float)(255)));
-		CloudColors[1] = new UnityEngine.Color((float)((float)(251) / (float)(255)),(float)((float)(106) / (float)(255)),(float)((float)(168) / (float)(255)),(float)((float)(255) / (float)(255)));
-		CloudColors[2] = new UnityEngine.Color((float)((float)(145) / (float)(255)),(float)((float)(218) / (float)(255)),(float)((float)(198) / (float)(255)),(float)((float)(255) / (float)(255)));
-		CloudColors[3] = new UnityEngine.Color((float)((float)(132) / (float)(255)),(float)((float)(113) / (float)(255)),(float)((float)(204) / (float)(255)),(float)((float)(255) / (float)(255)));
+		CloudColors[0] = new UnityEngine.Color(60 / 255f, 171 / 255f, 252 / 255f, 255 / 255f);
+		CloudColors[1] = new UnityEngine.Color(251 / 255f, 106 / 255f, 168 / 255f, 255 / 255f);
+		CloudColors[2] = new UnityEngine.Color(145 / 255f, 218 / 255f, 198 / 255f, 255 / 255f);
+		CloudColors[3] = new UnityEngine.Color(132 / 255f, 113 / 255f, 204 / 255f, 255 / 255f);
 		
 		// These keys are assigned before Read_Achievement_Data below, which reads through
 		// EncryptedPlayerPrefs.
 		EncryptedPlayerPrefs.keys = new string[]{"<PREFS_KEY_1>", "<PREFS_KEY_2>", "<PREFS_KEY_3>","<PREFS_KEY_4>" ,"<PREFS_KEY_5>"};
 		
-		backGroundSkyColor = new UnityEngine.Color((float)((float)(17)/(float)(255)),(float)((float)(11)/(float)(255)),(float)((float)(24)/(float)(255)),(float)((float)(255) / (float)(255)));
+		backGroundSkyColor = new UnityEngine.Color(17 / 255f, 11 / 255f, 24 / 255f, 255 / 255f);
 		backGroundSkyColor = UnityEngine.Color.black;
 		
 		
