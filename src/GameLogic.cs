@@ -623,8 +623,8 @@ public class GameLogic : MonoBehaviour
         // Unloading waits 1 s, after the menu has come back.
         Invoke("DealyReleseResource", 1f);
  
-        NGUI_Manager._instance.gameover.bestscore_Label.color = (Color)new Color32(255,255,255,(byte) 147);
-        NGUI_Manager._instance.gameover.HighScore.color = (Color)new Color32(255, 255, 255, 255);
+        NGUI_Manager._instance.gameover.bestscore_Label.color = new Color32(255, 255, 255, 147);
+        NGUI_Manager._instance.gameover.HighScore.color = new Color32(255, 255, 255, 255);
         NGUI_Manager._instance.gameplay.bestScoreParentTweenPos.PlayReverse();
         // Random.Range with ints excludes the upper bound, giving indices 0 to 3, so shapeColors
         // needs at least four entries.

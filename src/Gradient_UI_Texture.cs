@@ -23,8 +23,8 @@ public class Gradient_UI_Texture : UITexture
         temp[4] = new Color32(26, 37, 48, 255);
 
         // An index with no preset keeps black at the bottom and white at the top.
-        Color32 bottom = (Color32)Color.black;
-        Color32 upper = (Color32)Color.white;
+        Color32 bottom = Color.black;
+        Color32 upper = Color.white;
 
         if (index == 1)
         {

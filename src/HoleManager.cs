@@ -68,7 +68,7 @@ public class HoleManager : MonoBehaviour
 		for (int i = 0; i < 4; i++)
 		{
 			int index = Random.Range(0, EnemySet.Length);
-			Enemy spawnSet = (Enemy)Instantiate(EnemySet[index]);
+			Enemy spawnSet = Instantiate(EnemySet[index]);
 			spawnSet.transform.parent = EnemyPoolParent.transform;
 			spawnSet.transform.localPosition = new Vector3(0, Random.Range(250, 280) + i * 350, 0);
 			spawnSet.gameObject.name = i.ToString();
@@ -79,7 +79,7 @@ public class HoleManager : MonoBehaviour
 	
 	public void GenerateNewSet(){
 		int index = Random.Range(0, EnemySet.Length);
-		Enemy spawnSet = (Enemy)Instantiate(EnemySet[index]);
+		Enemy spawnSet = Instantiate(EnemySet[index]);
 		spawnSet.transform.parent = EnemyPoolParent.transform;
 		// Continues the stack: with counter 4 the new set sits at y 1650–1679.
 		spawnSet.transform.localPosition = new Vector3(0, Random.Range(250, 280) + EnemySetCounter * 350, 0);

@@ -14,7 +14,7 @@ public class RingEditor : MonoBehaviour {
 		// Ticking isDo in the editor swaps this ring for updatedRing, keeping parent, position and
 		// name.
 		if(isDo){
-			GameObject temp = (GameObject)Instantiate(updatedRing);
+			GameObject temp = Instantiate(updatedRing);
 			temp.transform.parent = transform.parent;
 			temp.transform.localPosition = transform.localPosition;
 			temp.name = gameObject.name;
