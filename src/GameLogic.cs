@@ -91,10 +91,9 @@ public class GameLogic : MonoBehaviour
     /// </summary>
     public void SetAndroidQuality()
     {
-        // The names are swapped, but Max below takes the longer side either way, so orientation
-        // makes no difference.
-        int width = Screen.height;
-        int height = Screen.width;
+        // Max takes the longer side, so orientation makes no difference.
+        int width = Screen.width;
+        int height = Screen.height;
 
         width = Mathf.Max(width, height);
 
@@ -165,11 +164,6 @@ public class GameLogic : MonoBehaviour
     /// </summary>
     void MyCustomQualitySet(bool isTestQuality)
     {
-        int width = Screen.height;
-        int height = Screen.width;
-        width = Mathf.Max(width, height);
-
-        var qualityNames = QualitySettings.names;
         int index = GameData.CustomQualityLevel / 15;
         QualitySettings.SetQualityLevel(index, true);
 
@@ -243,7 +237,7 @@ public class GameLogic : MonoBehaviour
 
         {
             Camera _cam = NGUI_Manager._instance.gameplay.Maincam;
-            SSsettings ls = _cam.GetComponent<SSsettings>();
+            SSsettings sampling = _cam.GetComponent<SSsettings>();
             // Layers 0–14 (32767 = 2^15 − 1); off the test path, level 0 below narrows it to 30 and 31.
             _cam.cullingMask = 32767;
             if (isTestQuality == false)
@@ -266,8 +260,8 @@ public class GameLogic : MonoBehaviour
                 {
                     // On this path CustomQualityLevel is 60 or 15. Ultra sampling therefore
                     // follows the user's Default setting, and super sampling stays off.
-                    ls.m_UltraSampling = GameData.CustomQualityLevel == 60;
-                    ls.m_SuperSampling = GameData.CustomQualityLevel == 30;
+                    sampling.m_UltraSampling = GameData.CustomQualityLevel == 60;
+                    sampling.m_SuperSampling = GameData.CustomQualityLevel == 30;
 
                     // Levels 1 and 2 differ only in which texture holder is active. Level 3 and
                     // above switch to the dynamic object and turn off the vertex gradient.
