@@ -14,10 +14,10 @@ public class RingEditor : MonoBehaviour {
 		// Ticking isDo in the editor swaps this ring for updatedRing, keeping parent, position and
 		// name.
 		if(isDo){
-			GameObject temp = Instantiate(updatedRing);
-			temp.transform.parent = transform.parent;
-			temp.transform.localPosition = transform.localPosition;
-			temp.name = gameObject.name;
+			GameObject newRing = Instantiate(updatedRing);
+			newRing.transform.parent = transform.parent;
+			newRing.transform.localPosition = transform.localPosition;
+			newRing.name = gameObject.name;
 			DestroyImmediate(gameObject);
 			isDo = false;
 		}
